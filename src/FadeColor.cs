@@ -32,7 +32,7 @@ public class FadeColor : MonoBehaviour {
 			renderer.material.color = Color.Lerp(startColor, endColor, timer / length);
 			// Dividing by timeScale keeps the fade at real-time speed when the game is slowed or
 			// sped up.
-			timer += Time.deltaTime / Time.timeScale;
+			if(Time.timeScale > 0) timer += Time.deltaTime / Time.timeScale;
 			yield return null;
 		}
 		// Removes only this component; OnDisable then snaps to endColor, or startColor if

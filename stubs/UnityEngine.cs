@@ -2,7 +2,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine;
@@ -13,7 +12,7 @@ public record struct Color(float r, float g, float b, float a) {
 }
 
 public static class Mathf {
-	public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1);
+	public static float Lerp(float a, float b, float t) => a + (b - a) * t;
 	public static float PingPong(float t, float length) => length - Math.Abs(t % (2 * length) - length);
 }
 
@@ -38,7 +37,7 @@ public class Component : Object {
 	public GameObject gameObject;
 	public Transform transform => gameObject.transform;
 	public T GetComponent<T>() => gameObject.GetComponent<T>();
-	internal void Send(string message) {
+	public void Send(string message) {
 		if(GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, null) is IEnumerator routine){
 			((MonoBehaviour)this).StartCoroutine(routine);
 		}
@@ -46,19 +45,19 @@ public class Component : Object {
 }
 
 public class Transform : Component {
-	internal List<Transform> children = new();
+	public List<Transform> children = new();
 	public IEnumerator GetEnumerator() => children.GetEnumerator();
 }
 
 public class GameObject {
-	internal List<Component> components = new();
+	public List<Component> components = new();
 	public Transform transform;
 	public bool activeInHierarchy = true;
 	public GameObject(Transform parent = null) {
 		transform = AddComponent<Transform>();
 		parent?.children.Add(transform);
 	}
-	public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
+	public T GetComponent<T>() => (T)(object)components.Find(c => c is T);
 	public T AddComponent<T>() where T : Component, new() {
 		T component = new T { gameObject = this };
 		components.Add(component);
@@ -97,7 +96,7 @@ public class MonoBehaviour : Component {
 }
 
 public static class Engine {
-	internal static List<Func<bool>> routines = new();
+	public static List<Func<bool>> routines = new();
 	public static void Frame(float seconds) {
 		Time.deltaTime = seconds * Time.timeScale;
 		Time.timeSinceLevelLoad += Time.deltaTime;

@@ -12,6 +12,9 @@ public class FaderTests {
 		var fade = FadeColor.FadeTransform(renderer.transform, 1f, Color.white, red);
 		fade.revertColor = fade.disableRenderer = revert;
 		Engine.Frame(0.5f);
+		Time.timeScale = 0;
+		Engine.Frame(1);
+		Time.timeScale = 1;
 		Engine.Frame(0.5f);
 		Assert.Equal(new Color(1, 0.5f, 0.5f, 1), renderer.material.color);
 		Engine.Frame(0.5f);
@@ -24,10 +27,9 @@ public class FaderTests {
 	public void FadeChildren() {
 		var parent = new GameObject().transform;
 		new GameObject(parent).AddComponent<Renderer>();
-		var inactive = new GameObject(parent).AddComponent<Renderer>();
+		var inactive = new GameObject(parent) { activeInHierarchy = false }.AddComponent<Renderer>();
 		var bare = new GameObject(parent);
 		var last = new GameObject(parent).AddComponent<Renderer>();
-		inactive.gameObject.activeInHierarchy = false;
 		FadeColor.FadeChildren(parent, 1f, Color.white, Color.white, 0.5f);
 		Assert.Equal(1.5f, last.GetComponent<FadeColor>().length);
 		Assert.Null(inactive.GetComponent<FadeColor>());
@@ -46,9 +48,8 @@ public class FaderTests {
 		fader.easeIn = easeIn;
 		fader.easeOut = easeOut;
 		fader.easeType = EasingType.Quadratic;
-		for(int i = 0; i < 9; i++){
-			Engine.Frame(0.25f);
-		}
+		Engine.Frame(0);
+		Engine.Frame(2.25f);
 		Assert.Equal(opacity, renderer.material.GetFloat("_Opacity"), 5);
 	}
 }
